@@ -77,21 +77,19 @@ namespace Mirinex.SpeechToText.Audio
         /// </summary>
         public static TimeSpan? AudioDuration(string filename)
         {
-            TimeSpan? ret;
             // A missing, null or empty path becomes a FileNotFoundException naming the file, and
             // no reader is created.
             if (File.Exists(filename))
             {
                 using (var reader = new MediaFoundationReader(filename))
                 {
-                    ret = reader.TotalTime;
+                    return reader.TotalTime;
                 }
             }
             else
             {
                 throw new FileNotFoundException("File not found", filename);
             }
-            return ret;
         }
     }
 }
